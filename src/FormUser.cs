@@ -9,7 +9,7 @@ namespace AC1Play
 {
     public partial class FormUser : Form
     {
-        private readonly string connString = "Server=db.example;Uid=<db-user>;Pwd=<db-password>;Database=app_logs_db;CharSet=utf8";
+        private readonly string connString = Properties.Settings.Default.ConnString;
         public FormUser()
         {
             InitializeComponent();

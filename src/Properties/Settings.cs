@@ -16,5 +16,14 @@ namespace AC1Play.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Server=localhost;Uid=ac1play;Pwd=ac1play;Database=app_logs_db;CharSet=utf8")]
+        public string ConnString {
+            get {
+                return ((string)(this["ConnString"]));
+            }
+        }
     }
 }
