@@ -1,6 +1,7 @@
 using Dapper;
 using MySql.Data.MySqlClient;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
@@ -29,19 +30,32 @@ namespace AC1Play.Tests
 
     static class Ui
     {
-        /// <summary>Runs the body on a UI thread of its own and rethrows what it threw.</summary>
+        private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+
+        /// <summary>
+        /// Runs the body on the one UI thread of the tests and rethrows what it threw: Mono's
+        /// WindowsFormsSynchronizationContext posts to the first thread that made a control.
+        /// </summary>
         public static void Run(Action body)
         {
             Exception error = null;
-            var thread = new Thread(() =>
+            using (var done = new ManualResetEventSlim())
             {
-                try { body(); }
-                catch (Exception ex) { error = ex; }
-            });
+                work.Add(() =>
+                {
+                    try { body(); }
+                    catch (Exception ex) { error = ex; }
+                    done.Set();
+                });
+                done.Wait();
+            }
+            if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+        }
+        static Ui()
+        {
+            var thread = new Thread(() => { foreach (Action action in work.GetConsumingEnumerable()) action(); }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            thread.Join();
-            if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
 
         /// <summary>Pumps messages until the condition holds, 30 seconds at most.</summary>
@@ -115,7 +129,11 @@ namespace AC1Play.Tests
                 catch { return; }
                 Files.TryGetValue(context.Request.Url.AbsolutePath.TrimStart('/'), out byte[] body);
                 context.Response.StatusCode = body == null ? 404 : 200;
-                if (body != null) context.Response.OutputStream.Write(body, 0, body.Length);
+                if (body != null)
+                {
+                    context.Response.ContentLength64 = body.Length;
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                }
                 context.Response.Close();
             }
         }
