@@ -5,10 +5,10 @@ set -e
 cd "$(dirname "$0")/.."
 apt-get update -qq
 DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-devel libgdiplus xvfb mariadb-server p7zip-full gcc >/dev/null
-if [ ! -S /run/mysqld/mysqld.sock ]; then (mysqld_safe --user=mysql >/dev/null 2>&1 &); fi
-for i in $(seq 60); do [ -S /run/mysqld/mysqld.sock ] && break; sleep 1; done
+if ! mysqladmin --silent ping 2>/dev/null; then (mysqld_safe --user=mysql >/dev/null 2>&1 &); fi
+for i in $(seq 60); do mysqladmin --silent ping 2>/dev/null && break; sleep 1; done
 mysql < src/AC1Play.sql
-if [ ! -e /tmp/.X11-unix/X99 ]; then (Xvfb :99 >/dev/null 2>&1 &); sleep 2; fi
+if ! pgrep -f "Xvfb :99" >/dev/null; then (Xvfb :99 >/dev/null 2>&1 &); sleep 2; fi
 export DISPLAY=:99
 # FreeSans and FreeSerif, unpacked into tests/fonts and not installed, for the font tests.
 if [ ! -d tests/fonts ]; then
