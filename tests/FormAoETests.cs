@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net.NetworkInformation;
-using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
@@ -83,10 +81,7 @@ namespace AC1Play.Tests
             With_Main_Window(new MyInfo { MESSAGE = "Chào mừng", VERSION = "1.0.0" }, messages, "No", form =>
             {
                 Ui.WaitFor(() => Ui.Find<Label>(form, "LblMessage").Text == "Chào mừng");
-                var expected = NetworkInterface.GetAllNetworkInterfaces().Where(n => n.OperationalStatus != OperationalStatus.Down)
-                    .SelectMany(n => n.GetIPProperties().UnicastAddresses)
-                    .Where(a => a.Address.AddressFamily == AddressFamily.InterNetwork && a.Address.ToString() != "127.0.0.1")
-                    .Select(a => a.Address.ToString());
+                var expected = Machine.IPv4().Select(ip => ip.Address.ToString());
                 var list = Ui.Find<ComboBox>(form, "CboIPv4");
                 Assert.Equal(expected.OrderBy(s => s), list.Items.Cast<object>().Select(i => i.ToString()).OrderBy(s => s));
                 Assert.Equal(0, list.SelectedIndex);

@@ -5,6 +5,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
@@ -139,6 +140,17 @@ namespace AC1Play.Tests
         }
 
         public void Dispose() => listener.Close();
+    }
+
+    static class Machine
+    {
+        /// <summary>This machine's IPv4 addresses but 127.0.0.1, on interfaces that are not down.</summary>
+        public static IEnumerable<(NetworkInterface Interface, IPAddress Address)> IPv4()
+        {
+            return NetworkInterface.GetAllNetworkInterfaces().Where(n => n.OperationalStatus != OperationalStatus.Down)
+                .SelectMany(n => n.GetIPProperties().UnicastAddresses.Select(a => (n, a.Address)))
+                .Where(ip => ip.Address.AddressFamily == AddressFamily.InterNetwork && ip.Address.ToString() != "127.0.0.1");
+        }
     }
 
     static class Db

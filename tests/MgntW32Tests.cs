@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net.NetworkInformation;
-using System.Net.Sockets;
 using Xunit;
 
 namespace AC1Play.Tests
@@ -26,11 +24,8 @@ namespace AC1Play.Tests
                 Assert.Contains($"({ulong.Parse(File.ReadAllText(Path.Combine(disk, "size"))) * 512 / (1024 * 1024 * 1024)}GB);", drives);
 
             var routes = File.ReadLines("/proc/net/route").Skip(1).Select(l => l.Split('\t')).ToList();
-            var expected = NetworkInterface.GetAllNetworkInterfaces().Where(n => n.OperationalStatus != OperationalStatus.Down)
-                .SelectMany(n => n.GetIPProperties().UnicastAddresses
-                    .Where(a => a.Address.AddressFamily == AddressFamily.InterNetwork && a.Address.ToString() != "127.0.0.1")
-                    .Select(a => $"{a.Address} {n.GetIPProperties().GetIPv4Properties().Index} {n.Name} "
-                        + (routes.FirstOrDefault(f => f[0] == n.Name && f[1] == "00000000")?[6] ?? "0")));
+            var expected = Machine.IPv4().Select(ip => $"{ip.Address} {ip.Interface.GetIPProperties().GetIPv4Properties().Index} {ip.Interface.Name} "
+                + (routes.FirstOrDefault(f => f[0] == ip.Interface.Name && f[1] == "00000000")?[6] ?? "0"));
             var ips = MgntW32.GetAllIPv4();
             Assert.NotEmpty(ips);
             Assert.Equal(expected.OrderBy(s => s), ips.Select(ip => $"{ip.IPv4} {ip.Index} {ip.Name} {ip.Metric}").OrderBy(s => s));
