@@ -63,8 +63,10 @@ namespace AC1Play
                                     progressBar1.Invoke(new MethodInvoker(() =>
                                     {
                                         // The percentage is bytes so far over the total, e.g.
-                                        // 4,194,304 of 8,388,608 gives 50.
-                                        progressBar1.Value = (int)((totalByteRead / (double)totalSize) * 100);
+                                        // 4,194,304 of 8,388,608 gives 50; with no Content-Length
+                                        // the total is unknown and the bar stays as it is.
+                                        if (totalSize.HasValue)
+                                            progressBar1.Value = (int)((totalByteRead / (double)totalSize) * 100);
                                     }));
 
                                     byteRead = await stream.ReadAsync(buffer, 0, buffer.Length);

@@ -18,13 +18,15 @@ namespace AC1Play.Tests
             return form;
         }
 
-        [Fact]
-        public void Downloads_The_File_To_The_Temp_Folder_And_Delete_File_Removes_It()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)] // no Content-Length: the size is unknown
+        public void Downloads_The_File_To_The_Temp_Folder_And_Delete_File_Removes_It(bool chunked)
         {
             byte[] body = Enumerable.Range(0, 50000).Select(i => (byte)i).ToArray();
             string file = Path.GetTempPath() + "ac1play-pack.bin";
             FormDwnLoad form;
-            using (var web = new Web())
+            using (var web = new Web { Chunked = chunked })
             {
                 web.Files["ac1play-pack.bin"] = body;
                 form = Download(web, "ac1play-pack.bin");

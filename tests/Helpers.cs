@@ -108,6 +108,8 @@ namespace AC1Play.Tests
     {
         private readonly HttpListener listener = new HttpListener();
         public readonly Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>();
+        /// <summary>Sends the files chunked, with no Content-Length header.</summary>
+        public bool Chunked;
         public readonly string Root;
 
         public Web()
@@ -132,7 +134,8 @@ namespace AC1Play.Tests
                 context.Response.StatusCode = body == null ? 404 : 200;
                 if (body != null)
                 {
-                    context.Response.ContentLength64 = body.Length;
+                    if (Chunked) context.Response.SendChunked = true;
+                    else context.Response.ContentLength64 = body.Length;
                     context.Response.OutputStream.Write(body, 0, body.Length);
                 }
                 context.Response.Close();
