@@ -140,29 +140,29 @@ namespace AC1Play
             // Initialize ManagementScope
             ManagementScope scope = new ManagementScope(@"\\.\root\StandardCimv2");
             // Initialize ObjectQuery
-            ObjectQuery query1 = new ObjectQuery("SELECT * FROM MSFT_NetIPInterface WHERE AddressFamily = 2 AND ConnectionState = 1");
-            using (ManagementObjectSearcher search1 = new ManagementObjectSearcher(scope, query1))
+            ObjectQuery interfaceQuery = new ObjectQuery("SELECT * FROM MSFT_NetIPInterface WHERE AddressFamily = 2 AND ConnectionState = 1");
+            using (ManagementObjectSearcher interfaceSearcher = new ManagementObjectSearcher(scope, interfaceQuery))
             {
-                using (ManagementObjectCollection obji = search1.Get())
+                using (ManagementObjectCollection interfaces = interfaceSearcher.Get())
                 {
-                    foreach (ManagementObject item1 in obji)
+                    foreach (ManagementObject netInterface in interfaces)
                     {
                         // A second query runs for each interface, keyed by its InterfaceIndex.
-                        ObjectQuery query2 = new ObjectQuery(string.Format("SELECT * FROM MSFT_NetIPAddress WHERE InterfaceIndex = {0} AND AddressFamily = 2", item1["InterfaceIndex"]));
-                        using (ManagementObjectSearcher search2 = new ManagementObjectSearcher(scope, query2))
+                        ObjectQuery addressQuery = new ObjectQuery(string.Format("SELECT * FROM MSFT_NetIPAddress WHERE InterfaceIndex = {0} AND AddressFamily = 2", netInterface["InterfaceIndex"]));
+                        using (ManagementObjectSearcher addressSearcher = new ManagementObjectSearcher(scope, addressQuery))
                         {
-                            using (ManagementObjectCollection objc = search2.Get())
+                            using (ManagementObjectCollection addresses = addressSearcher.Get())
                             {
-                                foreach (ManagementObject item2 in objc)
+                                foreach (ManagementObject address in addresses)
                                 {
-                                    string ipad = item2["IPAddress"]?.ToString();
+                                    string ipad = address["IPAddress"]?.ToString();
                                     if (ipad != null && ipad != "127.0.0.1")
                                         list.Add(new MyIPv4()
                                         {
                                             IPv4 = ipad,
-                                            Index = item1["InterfaceIndex"].ToString(),
-                                            Name = item1["InterfaceAlias"].ToString(),
-                                            Metric = Convert.ToInt32(item1["InterfaceMetric"])
+                                            Index = netInterface["InterfaceIndex"].ToString(),
+                                            Name = netInterface["InterfaceAlias"].ToString(),
+                                            Metric = Convert.ToInt32(netInterface["InterfaceMetric"])
                                         });
                                 }
                             }
